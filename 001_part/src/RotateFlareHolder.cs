@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class RotateFlareHolder : MonoBehaviour
+{
+    // Update is called once per frame
+    void Update()
+    {
+        // Three axes at different rates, in degrees per second, so the spin never lines up into a
+        // simple repeat.
+        transform.Rotate(Vector3.down * Time.deltaTime * 60);
+        transform.Rotate(Vector3.left * Time.deltaTime * 30);
+        transform.Rotate(Vector3.back * Time.deltaTime * 12);
+    }
+}

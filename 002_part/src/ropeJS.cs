@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class ropeJS : MonoBehaviour {
+    public virtual new void Start() {
+        gameObject.AddComponent<CharacterJoint>();
+        if (!parent) {
+            // Must run before detaching, because transform.parent is null afterwards.
+            GetComponent<CharacterJoint>().connectedBody = transform.parent.GetComponent<Rigidbody>();
+            transform.parent = null;
+        }
+    }
+
+    public virtual new void Update() {
+        if (parent && connectTo != null)
+            transform.position = connectTo.position;
+    }
+}
