@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Gamemanager : MonoBehaviour
+{
+    public GameObject levelcompleatscreen;
+
+    public void levelCompleat()
+    {
+        levelcompleatscreen.SetActive(true);
+    }
+}
