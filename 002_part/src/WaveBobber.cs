@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class WaveBobber : MonoBehaviour {
-    public virtual new void Update() {
+    public virtual void Update() {
         for (int i = 0; i < 3; i++) scale[i] = amplitude * Mathf.Sin(Time.time * 10 + 1);
         yPos = amplitude * Mathf.Sin(Time.time * 10 + 1);
         Vector3 position = transform.localPosition;
@@ -11,5 +11,5 @@ public partial class WaveBobber : MonoBehaviour {
         transform.localPosition = position;
     }
 
-    public virtual new void Start() { }
+    public virtual void Start() { }
 }

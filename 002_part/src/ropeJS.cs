@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class ropeJS : MonoBehaviour {
-    public virtual new void Start() {
+    public virtual void Start() {
         gameObject.AddComponent<CharacterJoint>();
         if (!parent) {
             // Must run before detaching, because transform.parent is null afterwards.
@@ -11,7 +11,7 @@ public partial class ropeJS : MonoBehaviour {
         }
     }
 
-    public virtual new void Update() {
+    public virtual void Update() {
         if (parent && connectTo != null)
             transform.position = connectTo.position;
     }
